@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Test
+{
+    public partial class App : Application 
+    {
+    }
+}
