@@ -23,8 +23,7 @@ namespace MahApps.Metro.Controls
         protected override void OnInitialized(EventArgs e)
         {
             // With no theme template, the window commands go in a row above the content and the
-            // flyouts over it.
-            // The content leaves the window first, since an element has only one logical parent.
+            // flyouts over it; the content leaves the window first, as it can have one parent only.
             var content = Content;
             Content = null;
             var root = new DockPanel();
