@@ -11,14 +11,22 @@ namespace Test
 
         private readonly Controller controller = new Controller();
 
+        // Each connect or disconnect holds the controller for its whole run, so switching off while
+        // a probe is still running waits for it instead of closing the port under it.
         public void Connect()
         {
-            controller.Connect();
+            lock (controller)
+            {
+                controller.Connect();
+            }
         }
 
         public void Disconnect()
         {
-            controller.Disconnect();
+            lock (controller)
+            {
+                controller.Disconnect();
+            }
         }
     }
 }

@@ -36,6 +36,25 @@ namespace Test.Tests
             }
         }
 
+        [Fact]
+        public void SwitchingOffWhileProbingLeavesThePortClosed()
+        {
+            // The module stands between two silent ports, so one of them is probed first in
+            // either order that the ports are listed in.
+            using (new ControlModule("/dev/ttyUSB90", null))
+            using (new ControlModule("/dev/ttyUSB91", "Modul comanda"))
+            using (new ControlModule("/dev/ttyUSB92", null))
+            {
+                // Each switch runs its job on its own thread, as the view model's workers do.
+                var connect = new Thread(SystemManager.Instance.Connect);
+                connect.Start();
+                Thread.Sleep(300);
+                SystemManager.Instance.Disconnect();
+                connect.Join();
+                Assert.Throws<InvalidOperationException>(() => SerialCommunication.SerialWrite("i"));
+            }
+        }
+
         // Runs stubs/control-module.sh for one port, and stops it so that no device link stays.
         private sealed class ControlModule : IDisposable
         {
