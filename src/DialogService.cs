@@ -72,27 +72,28 @@ namespace Test
         {
             MetroWindow metroWindow = GetMainWindow() as MetroWindow;
 
-            // Button texts set below stay on the window's options and carry over to later dialogs
-            // using those options.
-            metroWindow.MetroDialogOptions.ColorScheme = MetroDialogColorScheme.Theme;
+            // Own settings, so the button texts set below do not carry over to later dialogs that
+            // use the window's options.
+            MetroDialogSettings dialogSettings = new MetroDialogSettings();
+            dialogSettings.ColorScheme = MetroDialogColorScheme.Theme;
             switch (buttonsType)
             {
                 case DialogButtonsType.OKCancel:
                     {
-                        metroWindow.MetroDialogOptions.AffirmativeButtonText = "OK";
-                        metroWindow.MetroDialogOptions.NegativeButtonText = "Cancel";
+                        dialogSettings.AffirmativeButtonText = "OK";
+                        dialogSettings.NegativeButtonText = "Cancel";
                         break;
                     }
                 case DialogButtonsType.YesNo:
                     {
-                        metroWindow.MetroDialogOptions.AffirmativeButtonText = "yes";
-                        metroWindow.MetroDialogOptions.NegativeButtonText = "no";
+                        dialogSettings.AffirmativeButtonText = "yes";
+                        dialogSettings.NegativeButtonText = "no";
                         break;
                     }
             }
 
             // Returns null when the user cancels.
-            return await metroWindow.ShowInputAsync(messageTitle, message, metroWindow.MetroDialogOptions);
+            return await metroWindow.ShowInputAsync(messageTitle, message, dialogSettings);
         }
 
         public static async Task ShowProgressDialog(string dialogTitle, string message)
