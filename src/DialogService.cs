@@ -126,8 +126,7 @@ namespace Test
             dialogSettings.ColorScheme = MetroDialogColorScheme.Theme;
             dialogSettings.DefaultText = buttonText;
 
-            LoginDialogData result = await metroWindow.ShowLoginAsync(dialogTitle, message, dialogSettings);
-            return result;
+            return await metroWindow.ShowLoginAsync(dialogTitle, message, dialogSettings);
         }
 
         private static Window GetMainWindow()
