@@ -30,7 +30,7 @@ namespace Test
                 // Runs connect or disconnect off the UI thread, because probing can block about a
                 // second per port.
                 BackgroundWorker bw = new BackgroundWorker();
-                bw.DoWork += async (a, b) =>
+                bw.DoWork += async (sender, e) =>
                 {
                     try
                     {
